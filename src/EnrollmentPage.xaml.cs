@@ -1,0 +1,25 @@
+using Xamarin.Forms;
+using mRegistration.FormNavigation;
+using mRegistration.Properties;
+using Xamarin.Forms.Xaml;
+using mRegistration.FormValidation.Rules;
+using mRegistration.FormValidation;
+using mRegistration.Controls;
+
+namespace mRegistration
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EnrollmentPage : TabbedPage
+    {
+        /// <summary>
+        /// Builds the tab page from EnrollmentPage.xaml; the layout is compiled at build time, so
+        /// markup errors fail the build.
+        /// </summary>
+        public EnrollmentPage()
+        {
+            // Must run first in the constructor; it creates the page's tabs and controls from the
+            // XAML.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using Xamarin.Forms;
+
+namespace mRegistration
+{
+    public partial class HealthInformationPage : ContentPage
+    {
+        string _batchNo = string.Empty;
+
+        /// <summary>
+        /// batchNo is stored only to hand on to the next page.
+        /// </summary>
+        public HealthInformationPage(string batchNo)
+        {
+            InitializeComponent();
+
+            _batchNo = batchNo;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+        }
+
+
+        /// <summary>
+        /// Each question is a pair of checkboxes, the odd one for YES and the even one for NO.
+        /// Pairs are checked in row order. The first pair with neither box ticked shows the alert
+        /// and ends the handler, so the next page opens only when every row has an answer.
+        /// </summary>
+        void ToolbarItem_Clicked(object sender, EventArgs e)
+        {
+            // Each answer starts empty and becomes "1" for YES or "0" for NO.
+            string isExperiencingFever = string.Empty;
+            string isSoreThroat = string.Empty;
+            string isBodyPain = string.Empty;
+            string isHeadache = string.Empty;
+            string isFever = string.Empty;
+            string isCloseToaConfirmedCovid = string.Empty;
+            string isContactWithAnyoneWithCovidSymp = string.Empty;
+            string isTraveledAbroad = string.Empty;
+            string isTraveledToAreaInNCR = string.Empty;
+            string isAgree = string.Empty;
+
+            if (!chk1.Checked && !chk2.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            // If both boxes of a pair are ticked, neither branch runs. The value stays empty and
+            // the check still passes. The same holds for every pair below.
+            if (chk1.Checked && !chk2.Checked)
+            {
+                isExperiencingFever = "1";
+            }
+            if (!chk1.Checked && chk2.Checked)
+            {
+                isExperiencingFever = "0";
+            }
+
+
+            if (!chk3.Checked && !chk4.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk3.Checked && !chk4.Checked)
+            {
+                isSoreThroat = "1";
+            }
+            if (!chk3.Checked && chk4.Checked)
+            {
+                isSoreThroat = "0";
+            }
+
+
+            if (!chk5.Checked && !chk6.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk5.Checked && !chk6.Checked)
+            {
+                isBodyPain = "1";
+            }
+            if (!chk5.Checked && chk6.Checked)
+            {
+                isBodyPain = "0";
+            }
+
+
+            if (!chk7.Checked && !chk8.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk7.Checked && !chk8.Checked)
+            {
+                isHeadache = "1";
+            }
+            if (!chk7.Checked && chk8.Checked)
+            {
+                isHeadache = "0";
+            }
+
+            if (!chk9.Checked && !chk10.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk9.Checked && !chk10.Checked)
+            {
+                isFever = "1";
+            }
+            if (!chk9.Checked && chk10.Checked)
+            {
+                isFever = "0";
+            }
+
+            if (!chk11.Checked && !chk12.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk11.Checked && !chk12.Checked)
+            {
+                isCloseToaConfirmedCovid = "1";
+            }
+            if (!chk11.Checked && chk12.Checked)
+            {
+                isCloseToaConfirmedCovid = "0";
+            }
+
+            if (!chk13.Checked && !chk14.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk13.Checked && !chk14.Checked)
+            {
+                isContactWithAnyoneWithCovidSymp = "1";
+            }
+            if (!chk13.Checked && chk14.Checked)
+            {
+                isContactWithAnyoneWithCovidSymp = "0";
+            }
+
+            if (!chk15.Checked && !chk16.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk15.Checked && !chk16.Checked)
+            {
+                isTraveledAbroad = "1";
+            }
+            if (!chk15.Checked && chk16.Checked)
+            {
+                isTraveledAbroad = "0";
+            }
+
+
+            if (!chk17.Checked && !chk18.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+            if (chk17.Checked && !chk18.Checked)
+            {
+                isTraveledToAreaInNCR = "1";
+            }
+            if (!chk17.Checked && chk18.Checked)
+            {
+                isTraveledToAreaInNCR = "0";
+            }
+
+
+            // Consent is checked only after all the questions, so this alert shows only when every
+            // question has been answered.
+            if (!chkTerms.Checked)
+            {
+                DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
+                return;
+            }
+
+            // This line runs only when the consent box is ticked, so the value passed on is always
+            // "1".
+            isAgree = "1";
+
+            // The answers are positional strings, so their order here decides which parameter
+            // receives each answer.
+            Navigation.PushAsync(new BatchDetailsPage(_batchNo, isExperiencingFever, isSoreThroat, isBodyPain, isHeadache, isFever, isCloseToaConfirmedCovid, isContactWithAnyoneWithCovidSymp, isTraveledAbroad, isTraveledToAreaInNCR, isAgree));
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace mRegistration
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class NavigationBar : ContentView
+	{
+		public NavigationBar()
+		{
+			InitializeComponent();
+		}
+	}
+}
