@@ -1,8 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XLabs.Ioc;
-using XLabs.Serialization.JsonNET;
-using XLabs.Web.Rest;
 
 namespace mRegistration
 {

@@ -1,13 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Android.App;
-using Android.Content;
-using Android.OS;
-using Android.Provider;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using mRegistration.Classes;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

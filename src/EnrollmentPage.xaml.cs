@@ -1,9 +1,5 @@
 using Xamarin.Forms;
-using mRegistration.FormNavigation;
-using mRegistration.Properties;
 using Xamarin.Forms.Xaml;
-using mRegistration.FormValidation.Rules;
-using mRegistration.FormValidation;
 using mRegistration.Controls;
 
 namespace mRegistration

@@ -84,7 +84,7 @@ namespace mRegistration
         //payment
         private void tbPayment_Clicked(object sender, EventArgs e)
         {
-
+            Navigation.PushAsync(new PaymentPage(_profileId));
         }
     }
 }

@@ -27,14 +27,14 @@ namespace mRegistration.Controls
         /// TwoWay by default, so a tap writes the new state back to a bound view model. Every
         /// change, from a tap or from a binding, runs checkedPropertyChanged.
         /// </summary>
-        public static readonly BindableProperty IsCheckedProperty = BindableProperty.Create("IsChecked",
+        public static readonly BindableProperty CheckedProperty = BindableProperty.Create("Checked",
                                                          typeof(bool),
                                                          typeof(CheckBox),
                                                          default(bool),
                                                          defaultBindingMode: BindingMode.TwoWay,
                                                          propertyChanged: checkedPropertyChanged);
 
-        public static readonly BindableProperty TitleProperty = BindableProperty.Create("Title",
+        public static readonly BindableProperty DefaultTextProperty = BindableProperty.Create("DefaultText",
                                                         typeof(string),
                                                         typeof(CheckBox),
                                                         "");
@@ -45,6 +45,11 @@ namespace mRegistration.Controls
         public static readonly BindableProperty CheckedChangedCommandProperty = BindableProperty.Create("CheckedChangedCommand",
                                                      typeof(Command),
                                                      typeof(CheckBox));
+
+        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize",
+                                                        typeof(double),
+                                                        typeof(CheckBox),
+                                                        defaultValueCreator: bindable => Device.GetNamedSize(NamedSize.Default, typeof(Label)));
 
         public static readonly BindableProperty LabelStyleProperty = BindableProperty.Create("LabelStyle",
                                                                                      typeof(Style),
@@ -104,27 +109,39 @@ namespace mRegistration.Controls
             }
         }
 
-        public bool IsChecked
+        public bool Checked
         {
             get
             {
-                return (bool)GetValue(IsCheckedProperty);
+                return (bool)GetValue(CheckedProperty);
             }
             set
             {
-                SetValue(IsCheckedProperty, value);
+                SetValue(CheckedProperty, value);
             }
         }
 
-        public string Title
+        public string DefaultText
         {
             get
             {
-                return (string)GetValue(TitleProperty);
+                return (string)GetValue(DefaultTextProperty);
             }
             set
             {
-                SetValue(TitleProperty, value);
+                SetValue(DefaultTextProperty, value);
+            }
+        }
+
+        public double FontSize
+        {
+            get
+            {
+                return (double)GetValue(FontSizeProperty);
+            }
+            set
+            {
+                SetValue(FontSizeProperty, value);
             }
         }
 
@@ -167,17 +184,17 @@ namespace mRegistration.Controls
         }
 
         /// <summary>
-        /// The toggle goes through the IsChecked property so that the bindings and the
+        /// The toggle goes through the Checked property so that the bindings and the
         /// property-changed callback see the new value.
         /// </summary>
         private void tapped()
         {
-            IsChecked = !IsChecked;
+            Checked = !Checked;
             ApplyCheckedState();
         }
 
         /// <summary>
-        /// Animates toward the current IsChecked value and then notifies CheckedChangedCommand. The
+        /// Animates toward the current Checked value and then notifies CheckedChangedCommand. The
         /// values set before the if are overwritten in both branches.
         /// </summary>
         void ApplyCheckedState()
@@ -192,7 +209,7 @@ namespace mRegistration.Controls
             double scaleEnd = 1;
             Easing easing = Easing.CubicIn;
 
-            if (IsChecked)
+            if (Checked)
             {
                 // The checkmark is forced to zero scale first so it does not show at full size
                 // before its scale track starts.
