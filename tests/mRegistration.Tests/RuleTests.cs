@@ -42,13 +42,14 @@ namespace mRegistration.Tests
             var s = new AppSession();
             s.LogIn();
             s.Do("row 3", "row 1");
+            s.Do(AnswerHealth[..^1]);
             var incomplete = Alert("Please complete for fill-up the Health Information!");
             for (var row = 1; row <= 9; row++)
             {
-                Assert.Contains(incomplete, s.Do("tap Next"));
-                s.Do("check chk" + (row % 2 == 0 ? 2 * row : 2 * row - 1));
+                Assert.Contains(incomplete, s.Do("check chk" + 2 * row, "tap Next"));
+                s.Do("check chk" + 2 * row);
             }
-            Assert.Contains(incomplete, s.Do("tap Next"));
+            Assert.Contains(incomplete, s.Do("check chkTerms", "tap Next"));
             s.Do("check chkTerms", "tap Next");
             Assert.IsType<BatchDetailsPage>(s.Top);
         }
