@@ -97,14 +97,14 @@ namespace Phone
 
         static IEnumerable<Element> Descendants(Element element)
         {
-            yield return element;
             if (element is VisualElement visual && !visual.IsVisible) yield break;
+            yield return element;
             if (element is CheckBox || element is ListView) yield break;
             foreach (var child in ((IElementController)element).LogicalChildren)
                 foreach (var e in Descendants(child)) yield return e;
         }
 
-        IEnumerable<Element> Visible => Descendants(Content).Where(e => !(e is VisualElement v) || v.IsVisible);
+        IEnumerable<Element> Visible => Descendants(Content);
 
         T Named<T>(string name) where T : Element
         {
@@ -116,10 +116,8 @@ namespace Phone
         void Do(string command)
         {
             if (command == "") return;
-            var parts = command.Split(' ', 2);
-            var verb = parts[0];
-            var arg = parts.Length > 1 ? parts[1] : "";
-            string name = arg.Split(' ', 2)[0], value = arg.Contains(' ') ? arg.Split(' ', 2)[1] : "";
+            var (verb, arg) = FirstWord(command);
+            var (name, value) = FirstWord(arg);
             switch (verb)
             {
                 case "type":
@@ -130,8 +128,7 @@ namespace Phone
                     break;
                 case "pick":
                     var picker = Named<Picker>(name);
-                    var items = picker.ItemsSource?.Cast<object>().Select(i => i.ToString()).ToList() ?? picker.Items.ToList();
-                    picker.SelectedIndex = items.IndexOf(value);
+                    picker.SelectedIndex = Choices(picker).IndexOf(value);
                     break;
                 case "check":
                     var box = Named<CheckBox>(name);
@@ -164,6 +161,15 @@ namespace Phone
             }
         }
 
+        static (string, string) FirstWord(string text)
+        {
+            var parts = text.Split(' ', 2);
+            return (parts[0], parts.Length > 1 ? parts[1] : "");
+        }
+
+        static List<string> Choices(Picker picker) =>
+            picker.ItemsSource?.Cast<object>().Select(i => i.ToString()).ToList() ?? picker.Items.ToList();
+
         static IEnumerable<Element> AllDescendants(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(AllDescendants(c)));
 
@@ -171,8 +177,7 @@ namespace Phone
         {
             var names = Names();
             bool Fits(Element e, string label) => label == text || (names.TryGetValue(e, out var n) && n == text);
-            var toolbar = _shown.ToolbarItems.Concat(_shownTab?.ToolbarItems ?? new List<ToolbarItem>())
-                .OrderBy(t => t.Order == ToolbarItemOrder.Secondary ? 0 : 1);
+            var toolbar = _shown.ToolbarItems.OrderBy(t => t.Order == ToolbarItemOrder.Secondary ? 0 : 1);
             var menuItem = toolbar.FirstOrDefault(t => Fits(t, t.Text));
             if (menuItem != null)
             {
@@ -214,8 +219,7 @@ namespace Phone
                         s.AppendLine(NameOf(date) + ": [" + date.Date.ToString("yyyy-MM-dd") + "]");
                         break;
                     case Picker picker:
-                        var choices = picker.ItemsSource?.Cast<object>().Select(i => i.ToString()) ?? picker.Items;
-                        s.AppendLine(NameOf(picker) + ": [" + picker.SelectedItem + "] (" + string.Join(" | ", choices) + ")");
+                        s.AppendLine(NameOf(picker) + ": [" + picker.SelectedItem + "] (" + string.Join(" | ", Choices(picker)) + ")");
                         break;
                     case Button button:
                         s.AppendLine("<" + button.Text + ">");
