@@ -25,8 +25,8 @@ namespace mRegistration
 
         /// <summary>
         /// Each question is a pair of checkboxes, the odd one for YES and the even one for NO.
-        /// Pairs are checked in row order. The first pair with neither box ticked shows the alert
-        /// and ends the handler, so the next page opens only when every row has an answer.
+        /// Pairs are checked in row order. The first pair with neither or both boxes ticked shows the
+        /// alert and ends the handler, so the next page opens only when every row has one answer.
         /// </summary>
         void ToolbarItem_Clicked(object sender, EventArgs e)
         {
@@ -42,13 +42,13 @@ namespace mRegistration
             string isTraveledToAreaInNCR = string.Empty;
             string isAgree = string.Empty;
 
-            if (!chk1.Checked && !chk2.Checked)
+            if (chk1.Checked == chk2.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
             }
-            // If both boxes of a pair are ticked, neither branch runs. The value stays empty and
-            // the check still passes. The same holds for every pair below.
+            // Only a pair with exactly one box ticked gets here, so one of the two branches sets
+            // the value. The same holds for every pair below.
             if (chk1.Checked && !chk2.Checked)
             {
                 isExperiencingFever = "1";
@@ -59,7 +59,7 @@ namespace mRegistration
             }
 
 
-            if (!chk3.Checked && !chk4.Checked)
+            if (chk3.Checked == chk4.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -74,7 +74,7 @@ namespace mRegistration
             }
 
 
-            if (!chk5.Checked && !chk6.Checked)
+            if (chk5.Checked == chk6.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -89,7 +89,7 @@ namespace mRegistration
             }
 
 
-            if (!chk7.Checked && !chk8.Checked)
+            if (chk7.Checked == chk8.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -103,7 +103,7 @@ namespace mRegistration
                 isHeadache = "0";
             }
 
-            if (!chk9.Checked && !chk10.Checked)
+            if (chk9.Checked == chk10.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -117,7 +117,7 @@ namespace mRegistration
                 isFever = "0";
             }
 
-            if (!chk11.Checked && !chk12.Checked)
+            if (chk11.Checked == chk12.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -131,7 +131,7 @@ namespace mRegistration
                 isCloseToaConfirmedCovid = "0";
             }
 
-            if (!chk13.Checked && !chk14.Checked)
+            if (chk13.Checked == chk14.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -145,7 +145,7 @@ namespace mRegistration
                 isContactWithAnyoneWithCovidSymp = "0";
             }
 
-            if (!chk15.Checked && !chk16.Checked)
+            if (chk15.Checked == chk16.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;
@@ -160,7 +160,7 @@ namespace mRegistration
             }
 
 
-            if (!chk17.Checked && !chk18.Checked)
+            if (chk17.Checked == chk18.Checked)
             {
                 DisplayAlert("Message", "Please complete for fill-up the Health Information!", "OK");
                 return;

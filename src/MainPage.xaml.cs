@@ -36,6 +36,7 @@ namespace mRegistration
 
 			} catch (Exception ex) {
 				String text = ex.Message;
+				DisplayAlert ("Message", text, "OK");
 			}
 		}
 		

@@ -79,7 +79,7 @@ namespace mRegistration
         /// <summary>
         /// Save runs the required-field checks and submits only when every field has a value.
         /// </summary>
-        private void ToolbarItem_Clicked(object sender, EventArgs e)
+        private async void ToolbarItem_Clicked(object sender, EventArgs e)
         {
             bool SRNumber = String.IsNullOrEmpty(entrySRNumber.Text);
             bool FirstName = String.IsNullOrEmpty(entryFname.Text);
@@ -178,7 +178,7 @@ namespace mRegistration
                                                             entryEname.Text,
                                                             entryEcontact.Text).ToList()[0].Result == "1")
                 {
-                    DisplayAlert("Message", "You are now Successfully Registered! Please Login!", "OK");
+                    await DisplayAlert("Message", "You are now Successfully Registered! Please Login!", "OK");
 
                     // Cookies are cleared before the start page is shown, so the next login starts
                     // without any earlier web session.

@@ -190,7 +190,6 @@ namespace mRegistration.Controls
         private void tapped()
         {
             Checked = !Checked;
-            ApplyCheckedState();
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Microsoft.AspNetCore.Builder;
 using Phone;
 using Xamarin.Forms;
 using Xunit;
@@ -18,11 +19,13 @@ namespace mRegistration.Tests
 
     /// <summary>
     /// The real App on the stand-in phone, talking to the service stand-in that this test process
-    /// starts once on a loopback port. The service's log (its SMS lines) is kept in ServiceLog.
+    /// starts on a loopback port. The service's log (its SMS lines) is kept in ServiceLog.
     /// </summary>
     public class AppSession
     {
         static readonly StringWriter Log = new StringWriter();
+        static readonly string Url;
+        static WebApplication _service;
         static int _trainees;
 
         static AppSession()
@@ -32,11 +35,16 @@ namespace mRegistration.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Console.SetOut(TextWriter.Synchronized(Log));
-            var url = "http://127.0.0.1:" + port;
-            service::CoursesService.CoursesServiceHost.Build(new[] { "--urls", url, "--Logging:LogLevel:Default=Warning" })
-                .StartAsync().GetAwaiter().GetResult();
-            Environment.SetEnvironmentVariable("COURSES_SERVICE_URL", url + "/CoursesService.asmx");
+            Url = "http://127.0.0.1:" + port;
+            StartService();
+            Environment.SetEnvironmentVariable("COURSES_SERVICE_URL", Url + "/CoursesService.asmx");
             HeadlessPlatform.Init();
+        }
+
+        static void StartService()
+        {
+            _service = service::CoursesService.CoursesServiceHost.Build(new[] { "--urls", Url, "--Logging:LogLevel:Default=Warning" });
+            _service.StartAsync().GetAwaiter().GetResult();
         }
 
         public static string ServiceLog => Log.ToString();
@@ -56,6 +64,14 @@ namespace mRegistration.Tests
         {
             foreach (var command in commands) Shown = _screen.Run(command);
             return Shown;
+        }
+
+        /// <summary>Runs the commands with the service stand-in stopped, then starts a new, empty one.</summary>
+        public string DoWhileServiceIsDown(params string[] commands)
+        {
+            _service.StopAsync().GetAwaiter().GetResult();
+            try { return Do(commands); }
+            finally { StartService(); }
         }
 
         public NavigationPage Navigation => (NavigationPage)Application.Current.MainPage;

@@ -33,6 +33,10 @@ namespace mRegistration.Tests
             s.Do("type entryEmail " + t.Email.ToUpper(), "tap Login");
             Assert.IsType<HomePage>(s.Top);
             Assert.Equal(profileId, ObjectValue.GlobalValue);
+
+            s = new AppSession();
+            Assert.Contains("ALERT Message: Connection refused", s.DoWhileServiceIsDown("type entryEmail " + t.SRNumber, "tap Login"));
+            Assert.IsType<MainPage>(s.Top);
         }
 
         [Fact]
@@ -94,8 +98,11 @@ namespace mRegistration.Tests
             s.Do("row 2", "row 1");
             Assert.Contains(Alert("Please complete for fill-up the Health Information!"), s.Do("tap Next"));
             Assert.IsType<HealthInformationPage>(s.Top);
+            var changes = 0;
+            s.Top.FindByName<Controls.CheckBox>("chk2").CheckedChangedCommand = new Command(() => changes++);
             s.Do(AnswerHealth);
             Assert.IsType<BatchDetailsPage>(s.Top);
+            Assert.Equal(1, changes);
         }
 
         [Fact]

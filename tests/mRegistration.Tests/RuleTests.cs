@@ -37,7 +37,7 @@ namespace mRegistration.Tests
         }
 
         [Fact]
-        public void EveryHealthRowAndTheConsentMustBeTicked()
+        public void EveryHealthRowTakesOneAnswerAndTheConsentMustBeTicked()
         {
             var s = new AppSession();
             s.LogIn();
@@ -48,6 +48,8 @@ namespace mRegistration.Tests
             {
                 Assert.Contains(incomplete, s.Do("check chk" + 2 * row, "tap Next"));
                 s.Do("check chk" + 2 * row);
+                Assert.Contains(incomplete, s.Do("check chk" + (2 * row - 1), "tap Next"));
+                s.Do("check chk" + (2 * row - 1));
             }
             Assert.Contains(incomplete, s.Do("check chkTerms", "tap Next"));
             s.Do("check chkTerms", "tap Next");
