@@ -31,16 +31,16 @@ namespace mRegistration
         void ToolbarItem_Clicked(object sender, EventArgs e)
         {
             // Each answer starts empty and becomes "1" for YES or "0" for NO.
-            string isExperiencingFever = string.Empty;
             string isSoreThroat = string.Empty;
             string isBodyPain = string.Empty;
             string isHeadache = string.Empty;
             string isFever = string.Empty;
-            string isCloseToaConfirmedCovid = string.Empty;
-            string isContactWithAnyoneWithCovidSymp = string.Empty;
-            string isTraveledAbroad = string.Empty;
-            string isTraveledToAreaInNCR = string.Empty;
-            string isAgree = string.Empty;
+            string isCovid = string.Empty;
+            string isContact = string.Empty;
+            string isTravel = string.Empty;
+            string isArea = string.Empty;
+            string isHighRisk = string.Empty;
+            string isAuthorized = string.Empty;
 
             if (chk1.Checked == chk2.Checked)
             {
@@ -51,11 +51,11 @@ namespace mRegistration
             // the value. The same holds for every pair below.
             if (chk1.Checked && !chk2.Checked)
             {
-                isExperiencingFever = "1";
+                isSoreThroat = "1";
             }
             if (!chk1.Checked && chk2.Checked)
             {
-                isExperiencingFever = "0";
+                isSoreThroat = "0";
             }
 
 
@@ -66,11 +66,11 @@ namespace mRegistration
             }
             if (chk3.Checked && !chk4.Checked)
             {
-                isSoreThroat = "1";
+                isBodyPain = "1";
             }
             if (!chk3.Checked && chk4.Checked)
             {
-                isSoreThroat = "0";
+                isBodyPain = "0";
             }
 
 
@@ -81,11 +81,11 @@ namespace mRegistration
             }
             if (chk5.Checked && !chk6.Checked)
             {
-                isBodyPain = "1";
+                isHeadache = "1";
             }
             if (!chk5.Checked && chk6.Checked)
             {
-                isBodyPain = "0";
+                isHeadache = "0";
             }
 
 
@@ -96,11 +96,11 @@ namespace mRegistration
             }
             if (chk7.Checked && !chk8.Checked)
             {
-                isHeadache = "1";
+                isFever = "1";
             }
             if (!chk7.Checked && chk8.Checked)
             {
-                isHeadache = "0";
+                isFever = "0";
             }
 
             if (chk9.Checked == chk10.Checked)
@@ -110,11 +110,11 @@ namespace mRegistration
             }
             if (chk9.Checked && !chk10.Checked)
             {
-                isFever = "1";
+                isCovid = "1";
             }
             if (!chk9.Checked && chk10.Checked)
             {
-                isFever = "0";
+                isCovid = "0";
             }
 
             if (chk11.Checked == chk12.Checked)
@@ -124,11 +124,11 @@ namespace mRegistration
             }
             if (chk11.Checked && !chk12.Checked)
             {
-                isCloseToaConfirmedCovid = "1";
+                isContact = "1";
             }
             if (!chk11.Checked && chk12.Checked)
             {
-                isCloseToaConfirmedCovid = "0";
+                isContact = "0";
             }
 
             if (chk13.Checked == chk14.Checked)
@@ -138,11 +138,11 @@ namespace mRegistration
             }
             if (chk13.Checked && !chk14.Checked)
             {
-                isContactWithAnyoneWithCovidSymp = "1";
+                isTravel = "1";
             }
             if (!chk13.Checked && chk14.Checked)
             {
-                isContactWithAnyoneWithCovidSymp = "0";
+                isTravel = "0";
             }
 
             if (chk15.Checked == chk16.Checked)
@@ -152,11 +152,11 @@ namespace mRegistration
             }
             if (chk15.Checked && !chk16.Checked)
             {
-                isTraveledAbroad = "1";
+                isArea = "1";
             }
             if (!chk15.Checked && chk16.Checked)
             {
-                isTraveledAbroad = "0";
+                isArea = "0";
             }
 
 
@@ -167,11 +167,11 @@ namespace mRegistration
             }
             if (chk17.Checked && !chk18.Checked)
             {
-                isTraveledToAreaInNCR = "1";
+                isHighRisk = "1";
             }
             if (!chk17.Checked && chk18.Checked)
             {
-                isTraveledToAreaInNCR = "0";
+                isHighRisk = "0";
             }
 
 
@@ -185,11 +185,11 @@ namespace mRegistration
 
             // This line runs only when the consent box is ticked, so the value passed on is always
             // "1".
-            isAgree = "1";
+            isAuthorized = "1";
 
             // The answers are positional strings, so their order here decides which parameter
             // receives each answer.
-            Navigation.PushAsync(new BatchDetailsPage(_batchNo, isExperiencingFever, isSoreThroat, isBodyPain, isHeadache, isFever, isCloseToaConfirmedCovid, isContactWithAnyoneWithCovidSymp, isTraveledAbroad, isTraveledToAreaInNCR, isAgree));
+            Navigation.PushAsync(new BatchDetailsPage(_batchNo, isSoreThroat, isBodyPain, isHeadache, isFever, isCovid, isContact, isTravel, isArea, isHighRisk, isAuthorized));
         }
     }
 }
