@@ -9,17 +9,17 @@ namespace mRegistration
         /// Cached after the first successful lookup; while DependencyService returns null, each
         /// access looks it up again.
         /// </summary>
-        static Model.ICoursesSoapService _customerSoapService;
+        static Model.ICoursesSoapService _coursesSoapService;
         public static Model.ICoursesSoapService CoursesSoapService
         {
             get {
                 // The check is not locked, so concurrent first calls may each resolve the service.
-                if (_customerSoapService == null)
+                if (_coursesSoapService == null)
                 {
-                    _customerSoapService = DependencyService.Get<Model.ICoursesSoapService>();
+                    _coursesSoapService = DependencyService.Get<Model.ICoursesSoapService>();
                 }
 
-                return _customerSoapService ;
+                return _coursesSoapService ;
             }
          
         }
