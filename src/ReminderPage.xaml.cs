@@ -71,14 +71,14 @@ namespace mRegistration
                         message = "You are succesfully enrolled to this Batch: " + ObjectValue.GlobalBatchNo + ". Contact this 09990000000 for online payment.";
                     }
 
-                    // Looked up after a successful enrolment only; the SMS goes to validate[0], so
-                    // an empty list throws here.
-                    var validate = App.CoursesSoapService.GetExistingStudent(ObjectValue.GlobalValue).ToList();
+                    // Looked up after a successful enrolment only; the SMS goes to
+                    // studentExisting[0], so an empty list throws here.
+                    var studentExisting = App.CoursesSoapService.GetExistingStudent(ObjectValue.GlobalValue).ToList();
                     // Training mode is saved only after a successful enrolment, not for
                     // duplicates.
                     App.CoursesSoapService.UpdateModeTraining(ObjectValue.GlobalValue, ObjectValue.GlobalBatchNo, _mode);
 
-                    SendSms(validate[0].ContactNo.ToString(), message);
+                    SendSms(studentExisting[0].ContactNo.ToString(), message);
                     Navigation.PushAsync(new HomePage(ObjectValue.GlobalValue));
                     return;
                 }
