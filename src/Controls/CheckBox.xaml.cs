@@ -179,8 +179,7 @@ namespace mRegistration.Controls
 
         private static void checkedPropertyChanged(BindableObject bindable, Object oldValue, Object newValue)
         {
-            var os = ((CheckBox)bindable);
-            os.ApplyCheckedState();
+            ((CheckBox)bindable).ApplyCheckedState();
         }
 
         /// <summary>
