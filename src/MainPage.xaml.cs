@@ -14,16 +14,16 @@ namespace mRegistration
 		}
 		void LoginButton_Clicked (object sender, System.EventArgs e)
 		{
-			bool isValue = string.IsNullOrEmpty (entryEmail.Text);
+			bool isEmpty = string.IsNullOrEmpty (entryEmail.Text);
 			try {
-				if (isValue == true) {
+				if (isEmpty == true) {
 					DisplayAlert ("Message", "Please Enter your Email Address or SRNumber!", "OK");
 				} else {
 
 					List<StudentInfo> ProfileList = App.CoursesSoapService.GetProfileId (entryEmail.Text).ToList ();
 
 					if (ProfileList.Count > 0) {
-	                    String ProfileId = (ProfileList [0].ProfileId).ToString ();
+	                    String ProfileId = ProfileList [0].ProfileId.ToString ();
 				
                         ObjectValue.GlobalValue = ProfileId;
 						
