@@ -185,7 +185,7 @@ namespace mRegistration
                     Android.Webkit.CookieManager.Instance.RemoveAllCookie();
                     // Replacing MainPage drops this page and its navigation history, so Back
                     // cannot return to the submitted form.
-                    Application.Current.MainPage = new NavigationPage(new MainPage() { });
+                    Application.Current.MainPage = new NavigationPage(new MainPage());
 
                 }
             }

@@ -35,7 +35,7 @@ namespace mRegistration
 
             // Runs on every appearance, including returning from SchedulePage, so the course list
             // is fetched again from the SOAP service each time.
-            var courses = App.CoursesSoapService.GetSTCWCourses().ToList<Classes.STCWCourses>();
+            var courses = App.CoursesSoapService.GetSTCWCourses().ToList();
 
             lstPost.ItemsSource = courses;
 
